@@ -80,8 +80,9 @@ public class Host
 		List<BtnVehicle> vehicleButtons = new List<BtnVehicle>();
 		foreach(BtnVehicle.Type type in Enum.GetValues(typeof(BtnVehicle.Type)))
 		{
-			vehicleButtons.Add(make(type.ToString(),hud).AddComponent<BtnVehicle>());
-			vehicleButtons[vehicleButtons.Count - 1].type = type;
+			BtnVehicle button = make(type.ToString(),hud).AddComponent<BtnVehicle>();
+			button.type = type;
+			vehicleButtons.Add(button);
 		}
 
 		UI_MainMenu menu = screen<UI_MainMenu>("MainMenu",ui);

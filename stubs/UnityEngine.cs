@@ -24,9 +24,13 @@ namespace UnityEngine
 			List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 			foreach(GameObject go in objects.ToArray())
 			{
+				if(!go.activeInHierarchy)
+				{
+					continue;
+				}
 				foreach(Component component in go.components)
 				{
-					if(component is MonoBehaviour && go.activeInHierarchy)
+					if(component is MonoBehaviour)
 					{
 						behaviours.Add((MonoBehaviour)component);
 					}
