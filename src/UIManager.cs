@@ -65,7 +65,7 @@ public class UIManager : MonoBehaviour
 	/// </summary>
 	void Awake()
      {
-         if (mInstance == null)
+         if (mInstance == null || mInstance == this)
          {
              mInstance = this;
              DontDestroyOnLoad(gameObject);

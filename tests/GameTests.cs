@@ -76,6 +76,23 @@ public class GameTests
 		Assert.Contains("BestSpeed: 80 kph\n",home);
 		Assert.Contains("PlayerCrashAllowanceCost: 100\n",home);
 		Assert.Contains("ChaseStage: 3/16\n",home);
+
+		// A script that asks for the UIManager in its own Awake, before the UIManager's, keeps it.
+		Engine.clear();
+		GameObject ui = new GameObject("UIManager");
+		ui.SetActive(false);
+		ui.AddComponent<ReadsUIManager>();
+		UIManager uiManager = ui.AddComponent<UIManager>();
+		ui.SetActive(true);
+		Assert.Same(uiManager,UIManager.Instance);
+	}
+
+	class ReadsUIManager : MonoBehaviour
+	{
+		void Awake()
+		{
+			Assert.NotNull(UIManager.Instance);
+		}
 	}
 
 	[Fact]
