@@ -55,8 +55,7 @@ public class UI_GamePlay : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// True only for the listed iPad generations plus one raw generation value compared as an
-	/// integer.
+	/// True only for the listed iPad generations and an iPad of unknown generation.
 	/// </summary>
 	public static bool isDeviceIpad()
 	{
@@ -90,7 +89,7 @@ public class UI_GamePlay : MonoBehaviour
 		{
 			isIpad = true;
 		}
-		else if(((int)iPhoneSettings.generation) == 10002)
+		else if(iPhoneSettings.generation == iPhoneGeneration.iPadUnknown)
 		{
 			isIpad = true;
 		}

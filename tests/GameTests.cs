@@ -268,7 +268,7 @@ public class GameTests
 	{
 		start(RuntimePlatform.IPhonePlayer,iPhoneGeneration.iPad3Gen);
 		Assert.Contains("HUD scale 0.65",run("click START_FREE"));
-		start(RuntimePlatform.IPhonePlayer,(iPhoneGeneration)10002);
+		start(RuntimePlatform.IPhonePlayer,iPhoneGeneration.iPadUnknown);
 		Assert.Contains("HUD scale 0.65",run("click START_FREE"));
 		start(RuntimePlatform.IPhonePlayer,iPhoneGeneration.iPhone5);
 		Assert.Contains("HUD scale 1",run("click START_FREE"));
